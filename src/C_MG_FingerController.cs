@@ -127,6 +127,8 @@ public class C_MG_FingerController : MonoBehaviour {
 
 					c_ornament.f_SetOrnament(44);		
 
+					mg_ornament.SetActive(true);
+
 					C_Draw.mc_this.m_activDraw = true;
 
 					break;

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class C_ButtonDradetec : C_ButtonMeny {
+
+	void OnMouseDown(){
+
+		if (C_Variable.mc_this.m_activButton) {
+			C_ManagerDradetec.f_GoTo_MoreGames();
+		}
+	}
+}
