@@ -112,7 +112,7 @@ public static class Scene {
 		template.AddComponent<SpriteRenderer>();
 		template.AddComponent<BoxCollider>();
 		Add<C_DecorMuve>(template, "mt_ray", Obj("Ray", template.transform, 0, 0).transform);
-		GameObject sticker = Obj("Sticker", decor.transform, 0, -3, -1, active: false);
+		GameObject sticker = Obj("Sticker", decor.transform, 0, -3, -0.1f, active: false);
 		sticker.AddComponent<SpriteRenderer>();
 		sticker.AddComponent<BoxCollider>();
 		sticker.AddComponent<C_Nakleici>();

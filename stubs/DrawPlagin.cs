@@ -57,10 +57,11 @@ public class DrawPlagin {
 
 	public void f_SetMask(bool activ) => m_mask = activ;
 
+	/// <summary>Strokes of that width paint the image as a tiled pattern.</summary>
 	public void f_SetObstraction(byte[] png, int width) {
 		m_eraser = m_ornamentByTouch = false;
-		SKBitmap pattern = Texture2D.Decode(png);
-		f_Image(pattern, width / (float)pattern.Width, false);
+		m_width = width;
+		f_Image(Texture2D.Decode(png), 1, false);
 	}
 
 	public void f_SetOrnament(byte[] png, bool byTouch) => f_Ornament(png, byTouch);

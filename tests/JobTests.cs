@@ -82,6 +82,11 @@ public class JobTests : GameTest {
 		Assert.Equal(White, Pixel(60, 140));
 		Run("tap 580 780", "drag 310 600 410 600");
 		Assert.Equal(Green, Pixel(60, 120));
+		Run("send Instrument f_ActivInstrument 1", "drag 310 640 410 640");
+		Assert.Equal(White, Pixel(60, 80));
+		Run("send Instrument f_ActivInstrument 0", "send Draw f_Diametr 10", "drag 310 640 410 640");
+		Assert.Equal(Red, Pixel(60, 80));
+		Assert.Equal(White, Pixel(60, 95));
 	}
 
 	[Fact]
