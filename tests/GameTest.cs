@@ -28,6 +28,12 @@ public abstract class GameTest : IDisposable {
 		return text;
 	}
 
+	/// <summary>Each of these was printed since the last call.</summary>
+	protected void AssertPrinted(params string[] expected) {
+		string printed = Printed();
+		foreach (string e in expected) Assert.Contains(e, printed);
+	}
+
 	protected static void Run(params string[] commands) {
 		foreach (string c in commands) Program.Run(c);
 	}

@@ -39,9 +39,8 @@ public class JobTests : GameTest {
 	[Fact]
 	public void Job03_RatingAndDradetecOpenTheStorePages() {
 		Run("wait 0.6", "tap 510 690", "tap 510 590");
-		string printed = Printed();
-		Assert.Contains("OpenURL market://details?id=com.example.nailart", printed);
-		Assert.Contains("OpenURL market://search?q=pub:ExampleStudio", printed);
+		AssertPrinted("OpenURL market://details?id=com.example.nailart",
+			"OpenURL market://search?q=pub:ExampleStudio");
 	}
 
 	[Fact]
@@ -151,12 +150,11 @@ public class JobTests : GameTest {
 	[Fact]
 	public void Job12_TheSdkTestScreenCallsThePlugins() {
 		Run("tap 126 1120", "tap 255 1120", "tap 370 1120", "tap 126 467", "tap 126 262");
-		string printed = Printed();
-		Assert.Contains("DradetecSDKUnity.fShowInter()", printed);
-		Assert.Contains("DradetecSDKUnity.fAdsBannerHide(False)", printed);
-		Assert.Contains("DradetecSDKUnity.fAdsBannerHide(True)", printed);
-		Assert.Contains("toast.ToastY.fToastShow(com.unity3d.player.UnityPlayer, test message, 1)", printed);
-		Assert.Contains("C_Popups.fShowDialog(", printed);
+		AssertPrinted("DradetecSDKUnity.fShowInter()",
+			"DradetecSDKUnity.fAdsBannerHide(False)",
+			"DradetecSDKUnity.fAdsBannerHide(True)",
+			"toast.ToastY.fToastShow(com.unity3d.player.UnityPlayer, test message, 1)",
+			"C_Popups.fShowDialog(");
 	}
 
 	[Fact]
@@ -164,14 +162,13 @@ public class JobTests : GameTest {
 		Run("send ManagerDradetec OnApplicationPause True", "send C_ManagerDradetec f_AdsInterHide True", "send C_JavaBridge f_GetBannerHeight",
 			"send C_JavaBridge f_IsPause False", "send C_ManagerDradetec f_GoTo_Site", "send C_ManagerDradetec f_GetVersionName",
 			"send C_ManagerDradetec f_GetPackageName", "send CallbackOnUnity f_OnUnity loaded");
-		string printed = Printed();
-		Assert.Contains("fOnPause(True)", printed);
-		Assert.Contains("fAdsInterHide(True)", printed);
-		Assert.Contains("fGetBannerHeight()", printed);
-		Assert.Contains("fIsOnPause()", printed);
-		Assert.Contains("OpenURL http://games.example/game/com.example.nailart", printed);
-		Assert.Contains("f_GetVersionName returned 1.0", printed);
-		Assert.Contains("f_GetPackageName returned com.example.nailart", printed);
-		Assert.Contains("f_OnUnity ->loaded", printed);
+		AssertPrinted("fOnPause(True)",
+			"fAdsInterHide(True)",
+			"fGetBannerHeight()",
+			"fIsOnPause()",
+			"OpenURL http://games.example/game/com.example.nailart",
+			"f_GetVersionName returned 1.0",
+			"f_GetPackageName returned com.example.nailart",
+			"f_OnUnity ->loaded");
 	}
 }
