@@ -200,6 +200,8 @@ public class C_Draw : MonoBehaviour {
 			
 		}
 
+		_activOrnament = false;
+
 		drawPlagin.f_SetColor (C_Variable.mc_this._usedColor, _satrsUsed);
 
 	}

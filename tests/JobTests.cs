@@ -99,6 +99,8 @@ public class JobTests : GameTest {
 		Assert.NotNull(Find("Lack0"));
 		Run("tap 660 460", "drag 310 640 410 640");
 		Assert.Equal(Blue, Pixel(60, 80));
+		Run("send Draw f_SetPaint", "tap 580 780", "drag 310 600 410 600");
+		Assert.Equal(Green, Pixel(60, 120));
 	}
 
 	[Fact]

@@ -23,6 +23,10 @@ namespace NorraRen{
 					activity,
 					_message,
 					_duration);
+
+				calssToast.Dispose();
+				activity.Dispose();
+				classPlugin.Dispose();
 			}
 		}
 	}

@@ -78,7 +78,7 @@ namespace NorraRen{
 				_butNoPopUps = "Kontyntynuj";
 			}
 
-			// Unlike toasts, this call is not limited to Android.
+			// Like toasts, the dialog is only shown on Android.
 			mc_this.f_SendJawa(
 				_titlePopUps,
 				_messPopUps,
@@ -88,14 +88,19 @@ namespace NorraRen{
 		}
 		public void f_SendJawa(string _title, string _mess, string _butOk, string _butNo){
 
-			AndroidJavaClass calssPopUps = new AndroidJavaClass ("com.syvador.plugin.C_Popups");
+			if(Application.platform == RuntimePlatform.Android){
 
-			calssPopUps.CallStatic (
-				"fShowDialog",
-				_title,
-				_mess,
-				_butOk,
-				_butNo);
+				AndroidJavaClass calssPopUps = new AndroidJavaClass ("com.syvador.plugin.C_Popups");
+
+				calssPopUps.CallStatic (
+					"fShowDialog",
+					_title,
+					_mess,
+					_butOk,
+					_butNo);
+
+				calssPopUps.Dispose();
+			}
 		}
 		/// <summary>
 		/// Takes the dialog's answer as a numeric string; "0" is the OK button and quits, any other

@@ -27,7 +27,7 @@ namespace UnityEngine {
 	}
 
 	/// <summary>The studio's Android plugins: each call prints the class, the method and the arguments.</summary>
-	public class AndroidJavaObject {
+	public class AndroidJavaObject : IDisposable {
 		readonly string m_class;
 		internal AndroidJavaObject(string className) { m_class = className; }
 
@@ -40,6 +40,7 @@ namespace UnityEngine {
 			Console.WriteLine("android " + m_class + "." + member + "(" + string.Join(", ", (args ?? new object[0]).Select(Text)) + ")");
 		static string Text(object a) => a is Array items ? "[" + string.Join(", ", items.Cast<object>()) + "]" : a + "";
 		public override string ToString() => m_class;
+		public void Dispose() {}
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject {
