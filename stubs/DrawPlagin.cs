@@ -64,12 +64,10 @@ public class DrawPlagin {
 		f_Image(Texture2D.Decode(png), 1, false);
 	}
 
-	public void f_SetOrnament(byte[] png, bool byTouch) => f_Ornament(png, byTouch);
-
-	public void f_SetOrnamentNext(byte[] png, bool byTouch) => f_Ornament(png, byTouch);
+	public void f_SetOrnamentNext(byte[] png, bool byTouch) => f_SetOrnament(png, byTouch);
 
 	/// <summary>By touch, strokes paint the ornament; otherwise it is laid over the whole nail at once.</summary>
-	void f_Ornament(byte[] png, bool byTouch) {
+	public void f_SetOrnament(byte[] png, bool byTouch) {
 		m_ornament = Texture2D.Decode(png);
 		m_eraser = false;
 		m_ornamentByTouch = byTouch;
