@@ -38,7 +38,7 @@ public class C_Decor : MonoBehaviour {
 
 				// Each decoration is a fresh copy of the template; only one working copy is kept
 				// at a time.
-				GameObject _decor = Instantiate (mg_decor, new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
+				GameObject _decor = Instantiate (mg_decor, Vector3.zero, Quaternion.identity);
 
 				_decor.SetActive (true);
 

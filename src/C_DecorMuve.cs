@@ -85,14 +85,12 @@ public class C_DecorMuve : MonoBehaviour {
 				// установка трансфрма ногтя родительским
 				mt_trans.parent = mr_hit.collider.transform;
 				
-				float _f = 0;
-
 				// Every placed decoration sits 0.2 in front of the nail plus one more 0.01 step.
 				// The first sits at nail z - 0.21, the second at nail z - 0.22, so newer ones draw
 				// on top.
-				_f = mr_hit.collider.transform.position.z - 0.2f + C_MG_FingerController.mc_this.f_AddFingerWorkDecor(this);
+				float _zPos = mr_hit.collider.transform.position.z - 0.2f + C_MG_FingerController.mc_this.f_AddFingerWorkDecor(this);
 
-				mt_trans.position = new Vector3(mt_trans.position.x,mt_trans.position.y,_f);
+				mt_trans.position = new Vector3(mt_trans.position.x,mt_trans.position.y,_zPos);
 				
 			}else{
 				
@@ -126,9 +124,9 @@ public class C_DecorMuve : MonoBehaviour {
 
 		mt_trans.localPosition = _pos;
 
-		mt_trans.localScale = new Vector3 (1,1,1);
+		mt_trans.localScale = Vector3.one;
 
-		mt_trans.localRotation = new Quaternion (0, 0, 0, 1);
+		mt_trans.localRotation = Quaternion.identity;
 
 	}
 

@@ -98,8 +98,6 @@ public class C_Draw : MonoBehaviour {
 		if (m_activDraw) {
 			
 			Vector2 _posTouch = Input.mousePosition;
-				
-			_posTouch = new Vector2(_posTouch.x,_posTouch.y);
 
 			if (Input.GetMouseButtonDown (0)) {
 

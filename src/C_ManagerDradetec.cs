@@ -82,13 +82,11 @@ public class C_ManagerDradetec : MonoBehaviour {
 	}
 
 	public static string f_GetVersionName(){
-		string str = Application.version;
-		return str;
+		return Application.version;
 	}
 
 	public static string f_GetPackageName(){
-		string str = Application.bundleIdentifier;
-		return str;
+		return Application.bundleIdentifier;
 	}
 		
 	public static void f_AppExitTry(){
