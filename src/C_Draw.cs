@@ -16,7 +16,7 @@ public class C_Draw : MonoBehaviour {
 	
 	public bool m_activDraw;
 
-	private bool _satrsUsed;
+	private bool _starsUsed;
 
 	private bool _activOrnament;
 
@@ -90,7 +90,7 @@ public class C_Draw : MonoBehaviour {
 		
 		_activOrnament = false;
 		
-		_satrsUsed = false;
+		_starsUsed = false;
 	}
 	
 	void Update(){
@@ -144,7 +144,7 @@ public class C_Draw : MonoBehaviour {
 
 		} else {
 
-			_satrsUsed = _stars;
+			_starsUsed = _stars;
 
 			drawPlagin.f_SetColor (C_Variable.mc_this._usedColor, _stars);
 
@@ -156,7 +156,7 @@ public class C_Draw : MonoBehaviour {
 		// The canvas is filled with 0 first, and then the current colour and star mode are set
 		// again.
 		drawPlagin.f_FillColor (0);
-		drawPlagin.f_SetColor(C_Variable.mc_this._usedColor, _satrsUsed);
+		drawPlagin.f_SetColor(C_Variable.mc_this._usedColor, _starsUsed);
 	}
 	
 	// Функция смены диаметра
@@ -164,7 +164,7 @@ public class C_Draw : MonoBehaviour {
 		
 		drawPlagin.f_SetStrokeWidth (diametr);
 		
-		drawPlagin.f_SetColor(C_Variable.mc_this._usedColor, _satrsUsed);
+		drawPlagin.f_SetColor(C_Variable.mc_this._usedColor, _starsUsed);
 	}
 	
 	// Функция установки ластика
@@ -200,7 +200,7 @@ public class C_Draw : MonoBehaviour {
 
 		_activOrnament = false;
 
-		drawPlagin.f_SetColor (C_Variable.mc_this._usedColor, _satrsUsed);
+		drawPlagin.f_SetColor (C_Variable.mc_this._usedColor, _starsUsed);
 
 	}
 	

@@ -97,7 +97,7 @@ public class C_Finger : MonoBehaviour {
 
 		// The decoration is moved to the per-finger parent only after the finger has slid out.
 		if (c_decorMuve != null) {
-			c_decorMuve.f_SetNail(C_MG_FingerController.mc_this.f_SetTransformDecor());
+			c_decorMuve.f_SetNail(C_MG_FingerController.mc_this.f_GetTransformDecor());
 		}
 
 	}

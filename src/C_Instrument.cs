@@ -21,7 +21,7 @@ public class C_Instrument : MonoBehaviour {
 	public static C_Instrument mc_this;
 	
 	// Функция стартовой установки позиций кисти
-	public void f_IntiPos(){
+	public void f_InitPos(){
 			
 			if(mc_this == null){
 				mc_this = this;

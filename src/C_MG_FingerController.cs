@@ -65,7 +65,7 @@ public class C_MG_FingerController : MonoBehaviour {
 
 					_idFingerUsed = _idFinger;
 
-					c_instrument.f_IntiPos ();
+					c_instrument.f_InitPos ();
 
 					mg_fingers[_idFinger].SetActive(true);
 
@@ -101,12 +101,12 @@ public class C_MG_FingerController : MonoBehaviour {
 
 				mg_decor.SetActive (false);
 
-				c_instrument.f_IntiPos();
+				c_instrument.f_InitPos();
 
 			}
 
 			// Функция установки трансформа декора
-			public Transform f_SetTransformDecor(){
+			public Transform f_GetTransformDecor(){
 				return mt_decorParent [_idFingerUsed];
 			}
 

@@ -97,7 +97,7 @@ public class C_ManagerDradetec : MonoBehaviour {
 	/// Lets the plugin finish its side before Unity quits.
 	/// </summary>
 	public static void f_AppExit(){
-		C_JavaBridge.f_OuitApp ();
+		C_JavaBridge.f_QuitApp ();
 		Application.Quit ();
 	}
 

@@ -45,7 +45,7 @@ namespace NorraRen {
 			return _sizeBanner;
 		}
 
-		public static void f_OuitApp(){
+		public static void f_QuitApp(){
 
 			if(m_java != null){
 

@@ -16,15 +16,15 @@ namespace NorraRen{
 				AndroidJavaObject activity   = classPlugin.GetStatic<AndroidJavaObject> ("currentActivity");
 
 
-				AndroidJavaClass calssToast = new AndroidJavaClass ("toast.ToastY");
+				AndroidJavaClass classToast = new AndroidJavaClass ("toast.ToastY");
 
-				calssToast.CallStatic (
+				classToast.CallStatic (
 					"fToastShow",
 					activity,
 					_message,
 					_duration);
 
-				calssToast.Dispose();
+				classToast.Dispose();
 				activity.Dispose();
 				classPlugin.Dispose();
 			}

@@ -90,16 +90,16 @@ namespace NorraRen{
 
 			if(Application.platform == RuntimePlatform.Android){
 
-				AndroidJavaClass calssPopUps = new AndroidJavaClass ("com.syvador.plugin.C_Popups");
+				AndroidJavaClass classPopUps = new AndroidJavaClass ("com.syvador.plugin.C_Popups");
 
-				calssPopUps.CallStatic (
+				classPopUps.CallStatic (
 					"fShowDialog",
 					_title,
 					_mess,
 					_butOk,
 					_butNo);
 
-				calssPopUps.Dispose();
+				classPopUps.Dispose();
 			}
 		}
 		/// <summary>
