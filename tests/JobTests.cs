@@ -6,7 +6,7 @@ using Xunit;
 public class JobTests : GameTest {
 
 	[Fact]
-	public void Job01_StartSetsUpTheSdkAndShowsTheMenuButtonsInTwoStages() {
+	public void StartSetsUpTheSdkAndShowsTheMenuButtonsInTwoStages() {
 		Assert.Contains("DradetecSDKUnity.fInit(com.unity3d.player.UnityPlayer, [inter-sample-1], 60, [banner-sample-1], 1)", Printed());
 		Assert.NotNull(Find("MenyBG"));
 		Assert.Equal(-3.6f, Find("LeftAnchor").transform.position.x, 3);
@@ -24,7 +24,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job02_PlayHidesTheButtonsInReverseOrderStopsTheMenuAndPulsesTheHotspots() {
+	public void PlayHidesTheButtonsInReverseOrderStopsTheMenuAndPulsesTheHotspots() {
 		Run("wait 0.6", "tap 510 790", "wait 0.2");
 		Assert.Null(Find("Exit"));
 		Assert.NotNull(Find("Play"));
@@ -37,14 +37,14 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job03_RatingAndDradetecOpenTheStorePages() {
+	public void RatingAndDradetecOpenTheStorePages() {
 		Run("wait 0.6", "tap 510 690", "tap 510 590");
 		AssertPrinted("OpenURL market://details?id=com.example.nailart",
 			"OpenURL market://search?q=pub:ExampleStudio");
 	}
 
 	[Fact]
-	public void Job04_ExitShowsTheQuitDialogAndTheAnswerZeroQuits() {
+	public void ExitShowsTheQuitDialogAndTheAnswerZeroQuits() {
 		Run("wait 0.6", "tap 510 490");
 		Assert.Contains("C_Popups.fShowDialog(Exit the game., Are you sure you want to quit ?, Go out, Continue)", Printed());
 		Run("send PopUps f_OnResultPopUps 0");
@@ -53,7 +53,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job05_BackgroundAndHandColourTintTheNextFinger() {
+	public void BackgroundAndHandColourTintTheNextFinger() {
 		Run("send BG f_SetBG 2", "send Hand f_ChoiseColorHand 1");
 		Assert.Equal("bg2", Find("BG").GetComponent<SpriteRenderer>().sprite.name);
 		ChooseFinger();
@@ -61,7 +61,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job06_ChoosingAFingerRaisesItAndStartsDrawingOnItsNail() {
+	public void ChoosingAFingerRaisesItAndStartsDrawingOnItsNail() {
 		ChooseFinger(2);
 		Assert.Contains("sound click_finger", Printed());
 		Assert.Equal(0, Find("ButtonFinger0").transform.localScale.x);
@@ -73,7 +73,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job07_StrokesPaintTheChosenColourUnderThemAndNowhereElse() {
+	public void StrokesPaintTheChosenColourUnderThemAndNowhereElse() {
 		ChooseFinger();
 		Run("tap 660 860", "drag 310 640 410 640");
 		Assert.Contains("sound brush", Printed());
@@ -89,7 +89,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job08_StepsTurnTheUiOffDoTheirWorkAndCountUpAfterASecond() {
+	public void StepsTurnTheUiOffDoTheirWorkAndCountUpAfterASecond() {
 		ChooseFinger();
 		Run("send FingerController f_NextStep");
 		Assert.Null(Find("Lack0"));
@@ -104,7 +104,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job09_AStickerIsStampedOnTheNailAndGoesBackWhenDroppedOff() {
+	public void AStickerIsStampedOnTheNailAndGoesBackWhenDroppedOff() {
 		ChooseFinger();
 		Run("drag 310 640 410 640");
 		ToStep(5);
@@ -121,7 +121,7 @@ public class JobTests : GameTest {
 	static C_DecorMuve[] Decorations() => Object.FindObjectsOfType<C_DecorMuve>();
 
 	[Fact]
-	public void Job10_ADecorationSnapsOntoTheNailIsRemovedOffItAndReplacedByANewOne() {
+	public void ADecorationSnapsOntoTheNailIsRemovedOffItAndReplacedByANewOne() {
 		ChooseFinger();
 		ToStep(6);
 		Run("send Decor f_SetDecor 4");
@@ -134,7 +134,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job11_DoneSlidesTheFingerOutLeavesItsDecorationAndBringsTheHotspotsBack() {
+	public void DoneSlidesTheFingerOutLeavesItsDecorationAndBringsTheHotspotsBack() {
 		ChooseFinger();
 		ToStep(6);
 		Transform tool = Find("Abstraction").transform;
@@ -150,7 +150,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job12_TheSdkTestScreenCallsThePlugins() {
+	public void TheSdkTestScreenCallsThePlugins() {
 		Run("tap 126 1120", "tap 255 1120", "tap 370 1120", "tap 126 467", "tap 126 262");
 		AssertPrinted("DradetecSDKUnity.fShowInter()",
 			"DradetecSDKUnity.fAdsBannerHide(False)",
@@ -160,7 +160,7 @@ public class JobTests : GameTest {
 	}
 
 	[Fact]
-	public void Job13_TheSdksOtherCallsReachThePluginAndThePages() {
+	public void TheSdksOtherCallsReachThePluginAndThePages() {
 		Run("send ManagerDradetec OnApplicationPause True", "send C_ManagerDradetec f_AdsInterHide True", "send C_JavaBridge f_GetBannerHeight",
 			"send C_JavaBridge f_IsPause False", "send C_ManagerDradetec f_GoTo_Site", "send C_ManagerDradetec f_GetVersionName",
 			"send C_ManagerDradetec f_GetPackageName", "send CallbackOnUnity f_OnUnity loaded");
