@@ -136,7 +136,7 @@ namespace UnityEngine {
 		Transform m_parent;
 		internal readonly List<Transform> m_children = new List<Transform>();
 		public Vector3 localPosition;
-		public Vector3 localScale = new Vector3(1, 1, 1);
+		public Vector3 localScale = Vector3.one;
 		public Quaternion localRotation = Quaternion.identity;
 
 		public Vector3 position {

@@ -22,7 +22,7 @@ namespace UnityEngine {
 		}
 
 		static List<MonoBehaviour> Behaviours() =>
-			GameObject.s_all.Where(g => g.activeInHierarchy).SelectMany(g => g.m_components).OfType<MonoBehaviour>().Where(b => b.enabled).ToList();
+			Object.FindObjectsOfType<MonoBehaviour>().Where(b => b.enabled).ToList();
 
 		static void Send(MonoBehaviour b, string message) => MonoBehaviour.FindMethod(b.GetType(), message, 0)?.Invoke(b, null);
 

@@ -86,8 +86,7 @@ namespace UnityEngine {
 			return Math.Abs(p.x - c.x) < s.rect.width / 200f * k.x && Math.Abs(p.y - c.y) < s.rect.height / 200f * k.y;
 		}
 		internal static IEnumerable<T> Hits<T>(Vector2 p) where T : Collider =>
-			GameObject.s_all.Where(g => g.activeInHierarchy).SelectMany(g => g.m_components).OfType<T>()
-				.Where(c => c.enabled && c.Holds(p)).OrderBy(c => c.transform.position.z);
+			Object.FindObjectsOfType<T>().Where(c => c.enabled && c.Holds(p)).OrderBy(c => c.transform.position.z);
 	}
 
 	public class BoxCollider : Collider {}
