@@ -44,12 +44,11 @@ public static class Program {
 			case "send":
 				// A class's name calls the SDK's static method, as the game's other code would, and prints what it returns.
 				MethodInfo call = typeof(C_GameMananger).Assembly.GetTypes().FirstOrDefault(t => t.Name == w[1])?.GetMethod(w[2], BindingFlags.Public | BindingFlags.Static);
-				GameObject target = GameObject.Find(w[1]);
 				if (call != null) {
 					object result = call.Invoke(null, call.GetParameters().Select(p => Convert.ChangeType(w[3], p.ParameterType, CultureInfo.InvariantCulture)).ToArray());
 					if (call.ReturnType != typeof(void)) Console.WriteLine("  " + w[2] + " returned " + result);
-				} else if (target == null) Console.WriteLine("no active object " + w[1]);
-				else target.SendMessage(w[2], w.Length > 3 ? w[3] : null);
+				} else if (GameObject.Find(w[1]) is GameObject target) target.SendMessage(w[2], w.Length > 3 ? w[3] : null);
+				else Console.WriteLine("no active object " + w[1]);
 				break;
 			case "show":
 				foreach (SpriteRenderer r in UnityEngine.Object.FindObjectsOfType<SpriteRenderer>()) {
